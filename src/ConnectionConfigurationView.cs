@@ -25,7 +25,7 @@ namespace ePractice.Connection
         {
             // Each call asks the context afresh and nothing is cached here. A section of another
             // type fails this cast, and a null result passes through as null.
-            return (ConnectionSettings) ConfigurationContext.GetConfiguration("connectionConfiguration");
+            return (ConnectionSettings) ConfigurationContext.GetConfiguration(ConnectionSettings.SectionName);
         }
 
         /// <summary>

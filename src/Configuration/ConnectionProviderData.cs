@@ -6,7 +6,7 @@ namespace ePractice.Connection.Configuration
     /// <summary>
     /// Base class to represent the configuration for a connection provider.
     /// </summary>
-    [XmlRoot("connectionProvider", Namespace="http://www.microsoft.com/practices/enterpriselibrary/08-31-2004/connection")]
+    [XmlRoot("connectionProvider", Namespace = ConnectionSettings.ConfigurationNamespace)]
     public abstract class ConnectionProviderData : ProviderData
     {
         /// <summary>
