@@ -1,5 +1,4 @@
 using ePractice.Configuration;
-using ePractice.Connection;
 using ePractice.Connection.Configuration;
 
 namespace ePractice.Connection
